@@ -72,9 +72,9 @@ public class AnchorNav : ComponentBase, IDisposable
         {
             var elementId = fragment.Substring(1);
             // Text after ":~:" is a text-fragment directive and not part of the element id, so it
-            // is cut off. When the separator is at index 0, the id is left unchanged.
+            // is cut off, also at index 0, which leaves no element id.
             var separatorIndex = elementId.IndexOf(":~:", StringComparison.Ordinal);
-            if (separatorIndex > 0)
+            if (separatorIndex >= 0)
             {
                 elementId = elementId.Substring(0, separatorIndex);
             }

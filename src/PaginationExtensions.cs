@@ -32,6 +32,7 @@ public static class PaginationExtensions
             double pCount = (double)retour.RowCount / pageSize;
             retour.PageCount = (int)Math.Ceiling(pCount);
             page = Math.Min(retour.PageCount, page);
+            retour.CurrentPage = page;
             var skip = (page - 1) * pageSize;
             retour.Results = query.Skip(skip).Take(pageSize).ToArray();
         }

@@ -133,13 +133,12 @@ public class Paginator : ComponentBase {
                 endPage = visiblePages;
             }
             // Near the end, the window is shifted back. For example, page 20 of 20 gives startPage
-            // 15 and endPage 20, which is 6 numbers.
+            // 16 and endPage 20, which is 5 numbers.
             if (endPage >= PageCount)
             {
-                startPage = PageCount - visiblePages;
+                startPage = PageCount - visiblePages + 1;
             }
-            // This second clamp is needed because the end adjustment can push startPage to zero
-            // when visiblePages equals PageCount.
+            // Keeps the window from starting before page 1.
             if (startPage <= 1)
             {
                 startPage = 1;

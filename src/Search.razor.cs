@@ -31,10 +31,10 @@ namespace Wellera
 
         private void SearchChanged(KeyboardEventArgs args)
         {
-            // Enter searches at once without cancelling a pending auto-search timer, so both can
-            // fire.
+            // Enter searches at once and cancels a pending auto-search timer.
             if (args.Code == "Enter" || args.Code == "NumpadEnter")
             {
+                _timer?.Dispose();
                 OnSearch.InvokeAsync(_searchTerm);
             }
             else if (IsAuto)
@@ -47,7 +47,7 @@ namespace Wellera
         }
 
         /// <summary>
-        /// This runs on a thread-pool thread, outside the renderer's synchronization context.
+        /// This runs on a thread-pool thread, so the search is handed to the renderer's dispatcher.
         /// </summary>
         private void OnTimerElapsed(Object sender)
         {
@@ -57,7 +57,7 @@ namespace Wellera
                 _searchTerm = string.Empty;
             }
 
-            OnSearch.InvokeAsync(_searchTerm);
+            InvokeAsync(() => OnSearch.InvokeAsync(_searchTerm));
         }
     }
 }

@@ -1,0 +1,13 @@
+namespace Wellera;
+
+/// <summary>
+/// Status of a <see cref="FlatCard"/>, which sets its colour
+/// </summary>
+public enum CardStatus
+{
+    Neutral,
+    Info,
+    Error,
+    Warning,
+    Success
+}
