@@ -45,7 +45,7 @@ public class BarCode : ComponentBase
             Width = Width,
             Margin = Margin
         };
-        var img = writer.Write(TxtCode ?? "");
+        using var img = writer.Write(TxtCode ?? "");
         // The resulting data URI is assigned straight to the img src attribute.
         srcBase64 = img.ToBase64String(SixLabors.ImageSharp.Formats.Png.PngFormat.Instance);
         base.OnParametersSet();

@@ -24,20 +24,20 @@ namespace Wellera
 
 
         /// <summary>
-        /// The returned task is not awaited, so an exception from OnPageChanged is not observed
-        /// here.
+        /// The returned task is handed to the renderer, so an exception from OnPageChanged is
+        /// reported.
         /// </summary>
-        private void PagerButtonClicked(int page)
+        private Task PagerButtonClicked(int page)
         {
-            OnPageChanged?.Invoke(page);
+            return OnPageChanged?.Invoke(page) ?? Task.CompletedTask;
         }
 
-        private void PageSizeChangeClicked(ChangeEventArgs e)
+        private Task PageSizeChangeClicked(ChangeEventArgs e)
         {
             // The value comes from the fixed option list (10, 25, 50, 75 or 100), so the parse
             // always gets digits.
             PageSize = int.Parse(e.Value.ToString());
-            OnPageSizeChanged?.Invoke(PageSize);
+            return OnPageSizeChanged?.Invoke(PageSize) ?? Task.CompletedTask;
         }
     }
 }

@@ -30,9 +30,9 @@ namespace Wellera
         [Parameter]
         public EventCallback OnClick { get; set; }
 
-        private void ItemClicked()
+        private Task ItemClicked()
         {
-            OnClick.InvokeAsync();
+            return OnClick.InvokeAsync();
         }
 
         /// <inheritdoc />

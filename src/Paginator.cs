@@ -89,24 +89,24 @@ public class Paginator : ComponentBase {
 
 
     /// <summary>
-    /// The callback is started but not awaited, so any exception it throws is lost and the page
-    /// does not re-render when it completes.
+    /// The callback's task is handed to the renderer, which reports its exception and re-renders
+    /// the pager when it completes.
     /// </summary>
-    private void PagerButtonClicked(int page)
+    private Task PagerButtonClicked(int page)
     {
-        OnPageChanged?.Invoke(page);
+        return OnPageChanged?.Invoke(page) ?? Task.CompletedTask;
     }
 
     /// <summary>
     /// Called from the page-size select. int.Parse throws if the value is not numeric, which the
     /// fixed option values prevent.
     /// </summary>
-    private void PageSizeChangeClicked(ChangeEventArgs e)
+    private Task PageSizeChangeClicked(ChangeEventArgs e)
     {
         // The parameter is overwritten locally, and the parent's next render replaces it again
         // unless the callback updates the parent.
         PageSize = int.Parse(e.Value.ToString());
-        OnPageSizeChanged?.Invoke(PageSize);
+        return OnPageSizeChanged?.Invoke(PageSize) ?? Task.CompletedTask;
     }
 
     /// <summary>
@@ -156,7 +156,7 @@ public class Paginator : ComponentBase {
             __builder.AddAttribute(3, "class", "d-flex flex-row align-items-center gap-3");
             __builder.AddMarkupContent(4, "<span>Afficher </span>\n            ");
             __builder.OpenElement(5, "select");
-            __builder.AddAttribute(6, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, (System.Action<Microsoft.AspNetCore.Components.ChangeEventArgs>)(PageSizeChangeClicked)));
+            __builder.AddAttribute(6, "onchange", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, (System.Func<Microsoft.AspNetCore.Components.ChangeEventArgs, Task>)(PageSizeChangeClicked)));
             __builder.OpenElement(7, "option");
             __builder.AddAttribute(8, "value", "10");
             __builder.AddAttribute(9, "selected", PageSize == 10);
@@ -215,7 +215,7 @@ public class Paginator : ComponentBase {
                     __builder.AddAttribute(44, "class", "page-item noselect");
                     __builder.OpenElement(45, "a");
                     __builder.AddAttribute(46, "class", "page-link sort-link");
-                    __builder.AddAttribute(47, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => { PagerButtonClicked(1); }));
+                    __builder.AddAttribute(47, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => PagerButtonClicked(1)));
                     __builder.OpenElement(48, "span");
                     __builder.AddAttribute(49, "aria-hidden", "true");
                     __builder.AddContent(50, FirstText);
@@ -232,7 +232,7 @@ public class Paginator : ComponentBase {
                 __builder.AddAttribute(54, "class", "page-item noselect");
                 __builder.OpenElement(55, "a");
                 __builder.AddAttribute(56, "class", "page-link sort-link");
-                __builder.AddAttribute(57, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => { PagerButtonClicked(CurrentPage - 1); }));
+                __builder.AddAttribute(57, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => PagerButtonClicked(CurrentPage - 1)));
                 __builder.OpenElement(58, "span");
                 __builder.AddAttribute(59, "aria-hidden", "true");
                 __builder.AddContent(60, PreviousText);
@@ -283,7 +283,7 @@ public class Paginator : ComponentBase {
                         __builder.AddAttribute(79, "class", "page-item noselect");
                         __builder.OpenElement(80, "a");
                         __builder.AddAttribute(81, "class", "page-link sort-link");
-                        __builder.AddAttribute(82, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => { PagerButtonClicked(currentIndex); }));
+                        __builder.AddAttribute(82, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => PagerButtonClicked(currentIndex)));
                         __builder.AddContent(83, currentIndex);
                         __builder.CloseElement();
                         __builder.CloseElement();
@@ -297,7 +297,7 @@ public class Paginator : ComponentBase {
                 __builder.AddAttribute(85, "class", "page-item");
                 __builder.OpenElement(86, "a");
                 __builder.AddAttribute(87, "class", "page-link sort-link");
-                __builder.AddAttribute(88, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => { PagerButtonClicked(CurrentPage + 1); }));
+                __builder.AddAttribute(88, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => PagerButtonClicked(CurrentPage + 1)));
                 __builder.OpenElement(89, "span");
                 __builder.AddAttribute(90, "aria-hidden", "true");
                 __builder.AddContent(91, NextText);
@@ -350,7 +350,7 @@ public class Paginator : ComponentBase {
                     __builder.AddAttribute(117, "class", "page-item");
                     __builder.OpenElement(118, "a");
                     __builder.AddAttribute(119, "class", "page-link sort-link");
-                    __builder.AddAttribute(120, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => { PagerButtonClicked(PageCount); }));
+                    __builder.AddAttribute(120, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, () => PagerButtonClicked(PageCount)));
                     __builder.OpenElement(121, "span");
                     __builder.AddAttribute(122, "aria-hidden", "true");
                     __builder.AddContent(123, LastText);

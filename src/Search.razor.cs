@@ -29,13 +29,13 @@ namespace Wellera
             await base.OnParametersSetAsync();
         }
 
-        private void SearchChanged(KeyboardEventArgs args)
+        private async Task SearchChanged(KeyboardEventArgs args)
         {
             // Enter searches at once and cancels a pending auto-search timer.
             if (args.Code == "Enter" || args.Code == "NumpadEnter")
             {
                 _timer?.Dispose();
-                OnSearch.InvokeAsync(_searchTerm);
+                await OnSearch.InvokeAsync(_searchTerm);
             }
             else if (IsAuto)
             {
@@ -47,7 +47,8 @@ namespace Wellera
         }
 
         /// <summary>
-        /// This runs on a thread-pool thread, so the search is handed to the renderer's dispatcher.
+        /// This runs on a thread-pool thread, so the search is handed to the renderer's dispatcher,
+        /// and an exception from it to the renderer.
         /// </summary>
         private void OnTimerElapsed(Object sender)
         {
@@ -57,7 +58,17 @@ namespace Wellera
                 _searchTerm = string.Empty;
             }
 
-            InvokeAsync(() => OnSearch.InvokeAsync(_searchTerm));
+            InvokeAsync(async () =>
+            {
+                try
+                {
+                    await OnSearch.InvokeAsync(_searchTerm);
+                }
+                catch (Exception ex)
+                {
+                    await DispatchExceptionAsync(ex);
+                }
+            });
         }
     }
 }

@@ -70,6 +70,15 @@ public class InteractionTests : BunitContext
     }
 
     [Fact]
+    public async Task Search_auto_hands_a_failed_search_to_the_renderer()
+    {
+        var cut = Render<Search>(p => p.Add(x => x.IsAuto, true).Add(x => x.AutoTimeMs, 50).Add(x => x.OnSearch, term => throw new InvalidOperationException(term)));
+        Type(cut.Find("input"), "chat");
+
+        Assert.Equal("chat", (await Renderer.UnhandledException.WaitAsync(TimeSpan.FromSeconds(5))).Message);
+    }
+
+    [Fact]
     public void Panel_close_hides_it_and_pin_toggles_it_with_their_callbacks()
     {
         var events = new List<string>();

@@ -80,6 +80,23 @@ public class PagingTests : BunitContext
         Assert.Empty(Paginator(1, 0).Markup);
     }
 
+    [Fact]
+    public async Task Pagers_await_their_callbacks_and_pass_on_their_faults()
+    {
+        var done = new TaskCompletionSource();
+        var cut = Render<Paginator>(p => p.Add(x => x.PageCount, 10).Add(x => x.CurrentPage, 5).Add(x => x.PageSize, 10)
+            .Add(x => x.OnPageChanged, _ => done.Task).Add(x => x.OnPageSizeChanged, size => Task.FromException(new InvalidOperationException($"{size}"))));
+        Link(cut, "6").Click();
+        var renders = cut.RenderCount;
+        done.SetResult();
+        cut.WaitForState(() => cut.RenderCount > renders);
+        Assert.Equal("25", Assert.Throws<InvalidOperationException>(() => cut.Find("select").Change("25")).Message);
+
+        var list = Render<DataListPaginator>(p => p.Add(x => x.PageCount, 10).Add(x => x.CurrentPage, 5).Add(x => x.TotalItem, 100)
+            .Add(x => x.OnPageChanged, page => Task.FromException(new InvalidOperationException($"{page}"))));
+        Assert.Equal("6", Assert.Throws<InvalidOperationException>(() => Link(list, "6").Click()).Message);
+    }
+
     private IRenderedComponent<DataListPaginator> DataListPaginator(int current, int count, int total) =>
         Render<DataListPaginator>(p => p.Add(x => x.PageCount, count).Add(x => x.CurrentPage, current)
             .Add(x => x.PageSize, 10).Add(x => x.TotalItem, total)
