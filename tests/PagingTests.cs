@@ -81,7 +81,7 @@ public class PagingTests : BunitContext
     }
 
     [Fact]
-    public async Task Pagers_await_their_callbacks_and_pass_on_their_faults()
+    public void Pagers_await_their_callbacks_and_pass_on_their_faults()
     {
         var done = new TaskCompletionSource();
         var cut = Render<Paginator>(p => p.Add(x => x.PageCount, 10).Add(x => x.CurrentPage, 5).Add(x => x.PageSize, 10)
