@@ -122,7 +122,7 @@ public class Paginator : ComponentBase {
             var visiblePages = Math.Min(VisiblePages, PageCount);
             // Half-width of the window. For example, 5 visible pages gives rad 2, so page 7 shows
             // pages 5 to 9.
-            var rad = (int)Math.Floor(visiblePages / (double)2);
+            var rad = (int)Math.Floor(visiblePages / 2.0);
             var startPage = Math.Max(CurrentPage - rad, 1);
             var endPage = Math.Min(CurrentPage + rad, PageCount);
             // Near the start, the window is pinned to page 1 and filled up to visiblePages. For
@@ -143,12 +143,10 @@ public class Paginator : ComponentBase {
             {
                 startPage = 1;
             }
-            // Despite its name, showLast drives the previous-page button: it is enabled only after
-            // page 1.
-            var showLast = (CurrentPage > 1) && PageCount > 1;
-            // Despite its name, showFirst drives the next-page button: it is enabled only before
-            // the last page.
-            var showFirst = (CurrentPage < PageCount);
+            // The previous-page button is enabled only after page 1.
+            var showPrevious = (CurrentPage > 1) && PageCount > 1;
+            // The next-page button is enabled only before the last page.
+            var showNext = (CurrentPage < PageCount);
 
             __builder.OpenElement(0, "div");
             __builder.AddAttribute(1, "class", "d-flex flex-row align-items-center justify-content-start");
@@ -226,7 +224,7 @@ public class Paginator : ComponentBase {
                     __builder.CloseElement();
                 }
             }
-            if (showLast)
+            if (showPrevious)
             {
                 __builder.OpenElement(53, "li");
                 __builder.AddAttribute(54, "class", "page-item noselect");
@@ -291,7 +289,7 @@ public class Paginator : ComponentBase {
                 }
             }
 
-            if (showFirst)
+            if (showNext)
             {
                 __builder.OpenElement(84, "li");
                 __builder.AddAttribute(85, "class", "page-item");
