@@ -9,7 +9,7 @@ namespace Wellera
     {
         [Parameter][EditorRequired] public string Title { get; set; }
         /// <summary>
-        /// The flag is flipped locally by TooglePin, and the next parameter set from the parent
+        /// The flag is flipped locally by TogglePin, and the next parameter set from the parent
         /// overwrites it.
         /// </summary>
         [Parameter][EditorRequired] public bool IsPinned { get => _isPinned; set => _isPinned = value; }
@@ -38,7 +38,7 @@ namespace Wellera
             await OnClose.InvokeAsync(this);
         }
 
-        private async Task TooglePin()
+        private async Task TogglePin()
         {
             _isPinned = !_isPinned;
             await OnTogglePin.InvokeAsync(this);
