@@ -59,7 +59,7 @@ namespace Wellera
             if (CancelVisible) {
                 __builder.OpenElement(8, "button");
                 __builder.AddAttribute(9, "role", "button");
-                __builder.AddAttribute(10, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create((object) this, new System.Func<System.Threading.Tasks.Task>(Cancel)));
+                __builder.AddAttribute(10, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, Cancel));
                 __builder.AddAttribute(11, "class", "btn btn-outline-primary");
                 __builder.AddAttribute(12, "type", "button");
                 __builder.AddContent(13, CancelLabel);
@@ -67,7 +67,7 @@ namespace Wellera
             }
             __builder.OpenElement(14, "button");
             __builder.AddAttribute(15, "role", "button");
-            __builder.AddAttribute(16, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create((object) this, new System.Func<System.Threading.Tasks.Task>(Close)));
+            __builder.AddAttribute(16, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create(this, Close));
             __builder.AddAttribute(17, "class", "btn btn-primary");
             __builder.AddContent(18, OkLabel);
             __builder.CloseElement();

@@ -31,7 +31,7 @@ namespace Wellera
                         // item. The loop reuses 0–2 for every message, which the diff handles as
                         // repeated frames.
                         __builder.OpenComponent<SingleMessage>(0);
-                        __builder.AddAttribute(1, "Message", (object)m);
+                        __builder.AddAttribute(1, "Message", m);
                         __builder.AddAttribute(2, "Title", this.Title);
                         __builder.CloseComponent();
                     }
@@ -45,10 +45,10 @@ namespace Wellera
                     __builder.AddAttribute(
                         4,
                         "MessagesType",
-                        (object)UIMessageType.Error
+                        UIMessageType.Error
                     );
                     __builder.AddAttribute(5, "Title", this.Title);
-                    __builder.AddAttribute(6, "Messages", (object)Messages);
+                    __builder.AddAttribute(6, "Messages", Messages);
                     __builder.CloseComponent();
                     // Whitespace between the group components keeps the rendered spacing the same
                     // as in the markup source.
@@ -57,30 +57,30 @@ namespace Wellera
                     __builder.AddAttribute(
                         9,
                         "MessagesType",
-                        (object)UIMessageType.Infos
+                        UIMessageType.Infos
                     );
                     __builder.AddAttribute(10, "Title", this.Title);
-                    __builder.AddAttribute(11, "Messages", (object)Messages);
+                    __builder.AddAttribute(11, "Messages", Messages);
                     __builder.CloseComponent();
                     __builder.AddMarkupContent(12, "\n        ");
                     __builder.OpenComponent<MultipleMessage>(13);
                     __builder.AddAttribute(
                         14,
                         "MessagesType",
-                        (object)UIMessageType.Warning
+                        UIMessageType.Warning
                     );
                     __builder.AddAttribute(15, "Title", this.Title);
-                    __builder.AddAttribute(16, "Messages", (object)Messages);
+                    __builder.AddAttribute(16, "Messages", Messages);
                     __builder.CloseComponent();
                     __builder.AddMarkupContent(17, "\n        ");
                     __builder.OpenComponent<MultipleMessage>(18);
                     __builder.AddAttribute(
                         19,
                         "MessagesType",
-                        (object)UIMessageType.Success
+                        UIMessageType.Success
                     );
                     __builder.AddAttribute(20, "Title", this.Title);
-                    __builder.AddAttribute(21, "Messages", (object)Messages);
+                    __builder.AddAttribute(21, "Messages", Messages);
                     __builder.CloseComponent();
                 }
             }
