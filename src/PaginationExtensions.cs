@@ -29,8 +29,7 @@ public static class PaginationExtensions
         {
             // Example: 25 rows, pageSize 10 gives 2.5, rounded up to 3 pages; a request for page 5
             // drops to 3, skips 20 and takes the last 5 rows.
-            double pCount = (double)retour.RowCount / pageSize;
-            retour.PageCount = (int)Math.Ceiling(pCount);
+            retour.PageCount = (int)Math.Ceiling((double)retour.RowCount / pageSize);
             page = Math.Min(retour.PageCount, page);
             retour.CurrentPage = page;
             var skip = (page - 1) * pageSize;
