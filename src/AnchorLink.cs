@@ -20,7 +20,7 @@ namespace Wellera
         
 
         /// <summary>
-        /// CurrentPage-style defaults apply: DisplayName and Link stay null and IsActive false, and
+        /// DisplayName and Link stay null and IsActive false, and
         /// the protected setters mean only a derived class can fill them in later.
         /// </summary>
         public AnchorLink()

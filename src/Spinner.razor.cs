@@ -1,5 +1,4 @@
 using Microsoft.AspNetCore.Components;
-using System;
 
 namespace Wellera
 {
@@ -7,10 +6,5 @@ namespace Wellera
     {
         [Parameter] public bool IsVisible { get; set; } = false;
         [Parameter] public LoaderType LoaderType { get; set; }
-
-        /// <summary>
-        /// Nothing in the shown code reads this field.
-        /// </summary>
-        private static Random _rng = new Random();
     }
 }
